@@ -28,7 +28,7 @@ public class HumanScript : MonoBehaviour {
 
 	public HumanAnimationStates currentState;
 
-	private EnemyScript enemy;
+	private HulkEnemyScript enemy;
 
 
 

@@ -33,7 +33,7 @@ public class PlayerScript : MonoBehaviour {
 
 	public HulkAnimationStates currentState;
 
-	private EnemyScript enemy;
+	private HulkEnemyScript enemy;
 
 
 
