@@ -10,7 +10,8 @@ public class yesNo : MonoBehaviour {
 	public GameObject panl1;
 	public GameObject addINFoPanel;
 	public GameObject setngPanelOFF;
-	private bool isGdprConsentGiven;
+	// The answer is kept where playgame.Start passes it to the ads on each menu load.
+	private bool isGdprConsentGiven { get { return playgame.isGdprConsentGiven; } set { playgame.isGdprConsentGiven = value; } }
 	int dd = 1;
 
 
