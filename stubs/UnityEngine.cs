@@ -259,6 +259,10 @@ namespace UnityEngine {
 
 	public class Material {
 		public Color color = new Color (1, 1, 1, 1);
+
+		public override string ToString () {
+			return "Material " + color;
+		}
 	}
 
 	public class Renderer : Component {
