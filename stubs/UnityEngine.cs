@@ -315,7 +315,6 @@ namespace UnityEngine {
 		public static float fixedDeltaTime = 0.02f;
 
 		public static float deltaTime { get { return Engine.frameTime * timeScale; } }
-		public static float time { get { return (float)Engine.now; } }
 	}
 
 	public enum KeyCode {
