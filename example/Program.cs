@@ -5,6 +5,7 @@ using System.Collections;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using Heyzap;
 using UnityEngine;
 
 public static class Program {
@@ -18,7 +19,7 @@ public static class Program {
 	}
 
 	/// <summary>
-	/// One command: frames N, send OBJ METHOD [OTHER], axis NAME VALUE, key NAME down|up, anim OBJ STATE, show OBJ.
+	/// One command: frames N, send OBJ METHOD [OTHER], axis NAME VALUE, key NAME down|up, close ad, anim OBJ STATE, show OBJ.
 	/// </summary>
 	public static void Run (string line) {
 		string[] words = line.Split ((char[])null, StringSplitOptions.RemoveEmptyEntries);
@@ -41,6 +42,8 @@ public static class Program {
 			} else {
 				Input.held.Remove (key);
 			}
+		} else if (command == "close/2" && words[1] == "ad") {
+			HZIncentivizedAd.Close ();
 		} else if (command == "send/3" || command == "send/4" || command == "anim/3" || command == "show/2") {
 			GameObject target = Scenes.Find (words[1]), other = words.Length == 4 ? Scenes.Find (words[3]) : target;
 			if (target == null || other == null) {

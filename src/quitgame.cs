@@ -16,10 +16,16 @@ public class quitgame : MonoBehaviour {
 		}
 	public void exitgame(){
 		if (HZIncentivizedAd.IsAvailable ()) {
+			// Quit waits until the rewarded ad is closed.
+			HZIncentivizedAd.SetDisplayListener (delegate (string adState, string adTag) {
+				if (adState == "hide" || adState == "failed") {
+					Application.Quit ();
+				}
+			});
 			HZIncentivizedAd.Show ();
 
+		} else {
+			Application.Quit ();
 		}
-		// Quit follows right after Show, whether or not an ad was available.
-		Application.Quit ();
 	}
 }

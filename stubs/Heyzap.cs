@@ -20,10 +20,25 @@ namespace Heyzap {
 	}
 
 	/// <summary>
-	/// Fetch readies one rewarded ad; Show uses it up.
+	/// Fetch readies one rewarded ad; Show uses it up; Close, the host's call when the player closes
+	/// the ad, tells the display listener "hide".
 	/// </summary>
 	public static class HZIncentivizedAd {
+		public delegate void AdDisplayListener (string state, string tag);
+
 		static bool ready;
+		static AdDisplayListener listener;
+
+		public static void SetDisplayListener (AdDisplayListener listener) {
+			HZIncentivizedAd.listener = listener;
+		}
+
+		public static void Close () {
+			Console.WriteLine ("rewarded ad closed");
+			if (listener != null) {
+				listener ("hide", null);
+			}
+		}
 
 		public static void Fetch () {
 			ready = true;

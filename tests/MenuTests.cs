@@ -93,7 +93,7 @@ public class MenuTests : GameTest {
 		AudioListener.pause = true;
 		Console.SetIn (new StringReader ("frames 1\nkey Escape down\nframes 1\nkey Escape up\nshow ExitDialog\nsend ExitDialog OnMouseDown\n"
 			+ "send Feedback OnMouseDown\nsend MoreApps OnMouseDown\nno such command\nsend Nobody OnMouseDown\n"
-			+ "send QuitButton exitgame\nshow QuitButton\n"));
+			+ "send QuitButton exitgame\nshow QuitButton\nclose ad\nshow QuitButton\n"));
 		Program.Main ();
 		Assert.False (AudioListener.pause);
 		Assert.Contains ("ExitDialog active=True", Said);
@@ -101,7 +101,7 @@ public class MenuTests : GameTest {
 		Assert.Equal (2, Count ("interstitial ad shown"));
 		Assert.Contains ("open URL https://play.google.com/store/apps/details?id=com.example.herogame\n", Said);
 		Assert.Contains ("open URL https://play.google.com/store/apps/developer?id=Example+Studio\n", Said);
-		Assert.Contains ("unknown command: no such command\nno object named Nobody\nrewarded ad shown\nquit\n", Said);
-		Assert.DoesNotContain ("QuitButton active", Said);
+		Assert.Contains ("unknown command: no such command\nno object named Nobody\nrewarded ad shown\nQuitButton active=True", Said);
+		Assert.EndsWith ("rewarded ad closed\nquit\n", Said);
 	}
 }
