@@ -18,9 +18,8 @@ public class quitdialogueopen : MonoBehaviour {
 		// Runs every frame, so audio stays unpaused while this object is active, even after Pause
 		// set it.
 		AudioListener.pause = false;
-		// GetKey is true on every frame the key is held, so the ad call repeats while Escape is
-		// down.
-		if (Input.GetKey(KeyCode.Escape)) {
+		// GetKeyDown is true only on the frame the key goes down, so one press shows one ad.
+		if (Input.GetKeyDown(KeyCode.Escape)) {
 			HZInterstitialAd.Show ();
 			exitdialoguebox.SetActive (true);
 		}

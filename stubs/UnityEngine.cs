@@ -326,9 +326,16 @@ namespace UnityEngine {
 		/// The keys that the host holds down.
 		/// </summary>
 		public static readonly HashSet<KeyCode> held = new HashSet<KeyCode> ();
+		/// <summary>
+		/// The keys held in the last frame.
+		/// </summary>
+		internal static readonly HashSet<KeyCode> heldBefore = new HashSet<KeyCode> ();
 
-		public static bool GetKey (KeyCode key) {
-			return held.Contains (key);
+		/// <summary>
+		/// True only in the first frame that the key is held.
+		/// </summary>
+		public static bool GetKeyDown (KeyCode key) {
+			return held.Contains (key) && !heldBefore.Contains (key);
 		}
 	}
 
@@ -430,6 +437,8 @@ namespace UnityEngine {
 				Each ("FixedUpdate");
 			}
 			Each ("Update");
+			Input.heldBefore.Clear ();
+			Input.heldBefore.UnionWith (Input.held);
 			foreach (var due in invokes.Where (i => i.Item3 <= now + 1e-6).ToList ()) {
 				invokes.Remove (due);
 				if (objects.Contains (due.Item1.gameObject)) {
