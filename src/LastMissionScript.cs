@@ -47,10 +47,10 @@ public class LastMissionScript : MonoBehaviour {
 			//end Mission
 
 			Invoke ("Win", 2f);
-			// Runs every frame while the count is 0, so Win and Destroy are queued again each
-			// frame until this object is destroyed.
+			// Runs once: Update is then turned off, and the queued Win and Destroy still run.
 			Civi.GetComponent<bl_MiniMapItem>().DestroyItem (die);
 			Invoke ("Destroy", 4);
+			enabled = false;
 		}
 
 	}

@@ -41,8 +41,8 @@ public class MissionPointScript : MonoBehaviour {
 			// Only active objects are found, so the count drops as they are turned off.
 			enemyCount = GameObject.FindGameObjectsWithTag ("Surrender").Length;
 		}
-		// While the count stays 0 this repeats every frame. Civi2 and Capsule are turned on, and
-		// Win and Destroy are queued again each time.
+		// Runs once: Civi2 and Capsule are turned on, Win and Destroy are queued, and Update is
+		// then turned off.
 		if (enemyCount == 0) {
 			//end Mission
 
@@ -51,6 +51,7 @@ public class MissionPointScript : MonoBehaviour {
 			Capsule.SetActive (true);
 			Civi.GetComponent<bl_MiniMapItem>().DestroyItem (die);
 			Invoke ("Destroy", 4);
+			enabled = false;
 		}
 
 	}
