@@ -92,6 +92,10 @@ public class HulkEnemyScript : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider col){
 
+		// A dead enemy takes no more hits during its death animation.
+		if (death) {
+			return;
+		}
 		if(col.gameObject.tag == "Punch"){
 
 			anim.Play ("GotHit");
