@@ -5,7 +5,7 @@ public class playgame : MonoBehaviour {
 	public static bool isGdprConsentGiven;
 
 
-	int score;
+	int offPanel;
 	public GameObject panel;
 	// Use this for initialization
 	void Start () {
@@ -22,9 +22,9 @@ public class playgame : MonoBehaviour {
 
 		HZBannerAd.ShowWithOptions(new HZBannerShowOptions { Position = "top" });
 		// OffPanel reads 0 if it was never saved, and writing it back stores the same value.
-		score = PlayerPrefs.GetInt ("OffPanel");
-		PlayerPrefs.SetInt ("OffPanel", score);
-		Debug.Log (score);
+		offPanel = PlayerPrefs.GetInt ("OffPanel");
+		PlayerPrefs.SetInt ("OffPanel", offPanel);
+		Debug.Log (offPanel);
 
 		ChartboostSDK.CBExternal.cacheInterstitial(ChartboostSDK.CBLocation.Default);
 
@@ -32,7 +32,7 @@ public class playgame : MonoBehaviour {
 	}
 	void Update(){
 		// A stored value of 1 keeps the panel hidden.
-		if (score == 1) {
+		if (offPanel == 1) {
 			panel.SetActive (false);
 		}
 

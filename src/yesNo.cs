@@ -12,7 +12,7 @@ public class yesNo : MonoBehaviour {
 	public GameObject setngPanelOFF;
 	// The answer is kept where playgame.Start passes it to the ads on each menu load.
 	private bool isGdprConsentGiven { get { return playgame.isGdprConsentGiven; } set { playgame.isGdprConsentGiven = value; } }
-	int dd = 1;
+	int offPanel = 1;
 
 
 
@@ -22,7 +22,7 @@ public class yesNo : MonoBehaviour {
 
 		// Only accepting stores "OffPanel"; declining leaves it unset, so the dialog can be shown
 		// again later.
-		PlayerPrefs.SetInt ("OffPanel", dd);
+		PlayerPrefs.SetInt ("OffPanel", offPanel);
 		isGdprConsentGiven = true;
 		HeyzapAds.SetGdprConsent (isGdprConsentGiven);
 
