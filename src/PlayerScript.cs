@@ -219,7 +219,7 @@ public class PlayerScript : MonoBehaviour {
 
 	void ground(){
 		// Each call makes a new copy that is destroyed after 5 seconds.
-		GameObject temp = Instantiate (groundBreak, transform.position, Quaternion.Euler(0f, 0f, 0f)) as GameObject;
+		GameObject temp = Instantiate (groundBreak, transform.position, Quaternion.Euler(0f, 0f, 0f));
 		Destroy (temp, 5);
 
 	}

@@ -19,14 +19,13 @@ namespace UnityEngine {
 		/// <summary>
 		/// Clones a GameObject: its name with "(Clone)", tag, layer, active flag and copies of its components.
 		/// </summary>
-		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
-			GameObject source = (GameObject)original;
-			GameObject copy = new GameObject (source.name + "(Clone)");
-			copy.tag = source.tag;
-			copy.layer = source.layer;
-			copy.activeSelf = source.activeSelf;
+		public static GameObject Instantiate (GameObject original, Vector3 position, Quaternion rotation) {
+			GameObject copy = new GameObject (original.name + "(Clone)");
+			copy.tag = original.tag;
+			copy.layer = original.layer;
+			copy.activeSelf = original.activeSelf;
 			copy.transform.position = position;
-			foreach (Component c in source.GetComponents<Component> ()) {
+			foreach (Component c in original.GetComponents<Component> ()) {
 				copy.Attach ((Component)c.MemberwiseClone ());
 			}
 			return copy;
@@ -463,7 +462,7 @@ namespace UnityEngine {
 			if (!target.activeInHierarchy || !other.activeInHierarchy || mine == null || theirs == null || !mine.enabled || !theirs.enabled) {
 				return false;
 			}
-			object argument = message.StartsWith ("OnCollision") ? new Collision { gameObject = other } : (object)theirs;
+			object argument = message.StartsWith ("OnCollision") ? new Collision { gameObject = other } : theirs;
 			foreach (MonoBehaviour script in target.GetComponents<MonoBehaviour> ()) {
 				if (script.enabled) {
 					Call (script, message, argument);
