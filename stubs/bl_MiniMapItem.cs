@@ -5,7 +5,7 @@ using UnityEngine;
 public class bl_MiniMapItem : MonoBehaviour {
 	public bool iconRemoved;
 
-	public void DestroyItem (bool inmediate) {
+	public void DestroyItem (bool immediate) {
 		if (iconRemoved) {
 			return;
 		}
